@@ -1,0 +1,11 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class GameQuit : MonoBehaviour
+{
+    //------------------------------------
+    public void OnCLick ()
+    {
+        Application.Quit();
+    }
+}
