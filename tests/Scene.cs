@@ -1,0 +1,38 @@
+using System;
+using System.IO;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>Each test starts from an empty scene in edit mode, as the host's part would.</summary>
+public abstract class Scene
+{
+    protected Scene()
+    {
+        Engine.Reset();
+        StaticScript.ExitFlag = StaticScript.HandFlag = false;
+    }
+
+    protected static T Add<T>(string name = "Object") where T : Component, new() => new GameObject(name).AddComponent<T>();
+
+    protected static void Run(float seconds)
+    {
+        for (int i = 0; i < Math.Round(seconds * 60); i++) Engine.Frame();
+    }
+
+    /// <summary>Sets a field as the Inspector would, private ones too.</summary>
+    protected static void Set(object target, string field, object value) =>
+        target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(target, value);
+
+    /// <summary>What the action logs.</summary>
+    protected static string Log(Action action)
+    {
+        TextWriter console = Console.Out;
+        var log = new StringWriter();
+        Console.SetOut(log);
+        try { action(); } finally { Console.SetOut(console); }
+        return log.ToString();
+    }
+}
