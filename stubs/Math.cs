@@ -69,8 +69,9 @@ namespace UnityEngine
             {
                 float m02 = 2 * (x * z + w * y), m22 = 1 - 2 * (x * x + y * y), m12 = 2 * (y * z - w * x);
                 float m10 = 2 * (x * y + w * z), m11 = 1 - 2 * (x * x + z * z);
-                float ex = (float)Math.Asin(Math.Clamp(-m12, -1f, 1f)), ey, ez;
-                if (Math.Abs(m12) < 0.99999f)
+                float cosX = (float)Math.Sqrt(m02 * m02 + m22 * m22), ey, ez;
+                float ex = (float)Math.Atan2(-m12, cosX);
+                if (cosX > 1e-6f)
                 {
                     ey = (float)Math.Atan2(m02, m22);
                     ez = (float)Math.Atan2(m10, m11);

@@ -22,6 +22,9 @@ public abstract class Scene
         for (int i = 0; i < Math.Round(seconds * 60); i++) Engine.Frame();
     }
 
+    protected static void Near(Vector3 expected, Vector3 actual) =>
+        Assert.True(Vector3.Distance(expected, actual) < 0.01f, $"expected {expected}, got {actual}");
+
     /// <summary>Sets a field as the Inspector would, private ones too.</summary>
     protected static void Set(object target, string field, object value) =>
         target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(target, value);
