@@ -2,6 +2,8 @@ using System;
 using System.IO;
 using System.Reflection;
 using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -20,6 +22,20 @@ public abstract class Scene
     protected static void Run(float seconds)
     {
         for (int i = 0; i < Math.Round(seconds * 60); i++) Engine.Frame();
+    }
+
+    protected static string Active => SceneManager.GetActiveScene().name;
+
+    /// <summary>A hidden, clear FadeOutImage whose ManipiletoFadeOut fades to next.</summary>
+    protected static ManipiletoFadeOut Fade(string next)
+    {
+        var image = Add<Image>("FadeOutImage");
+        image.color = new Color(0, 0, 0, 0);
+        image.enabled = false;
+        var fade = image.gameObject.AddComponent<ManipiletoFadeOut>();
+        fade.FadeOutObj = image.gameObject.AddComponent<FadeOut>();
+        fade.NextScene = next;
+        return fade;
     }
 
     protected static void Near(Vector3 expected, Vector3 actual) =>
