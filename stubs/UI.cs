@@ -86,15 +86,15 @@ namespace UnityEngine.Video
         public double length { get; set; }
         public double time { get; set; }
         public bool isLooping { get; set; }
-        bool ended;
 
+        /// <summary>Raises loopPointReached at the end, each pass when looping; otherwise stops there.</summary>
         void Update()
         {
-            if (ended) return;
+            if (time >= length && !isLooping) return;
             time += Time.deltaTime;
             if (time < length) return;
             loopPointReached?.Invoke(this);
-            if (isLooping) time -= length; else ended = true;
+            if (isLooping) time -= length;
         }
     }
 }

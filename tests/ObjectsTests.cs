@@ -26,6 +26,13 @@ public class ObjectsTests : Scene
         Assert.True(a && b.activeSelf && !c.activeSelf);
         Run(0.2f);
         Assert.True(!a && !b.activeSelf && c.activeSelf);
+
+        var onEnable = Add<GameObjectController>();
+        (onEnable.FlagStart, onEnable.FlagOnEnable, onEnable.A_ArraySetActiveTrue) = (false, true, new[] { b });
+        onEnable.gameObject.SetActive(false);
+        onEnable.gameObject.SetActive(true);
+        Engine.Frame();
+        Assert.True(b.activeSelf);
     }
 
     [Fact]

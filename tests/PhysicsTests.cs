@@ -125,19 +125,23 @@ public class PhysicsTests : Scene
     }
 
     [Fact]
-    public void ControllerInTriggerModeRunsItsListsWhenABodyEnters()
+    public void ControllerInTriggerOrCollitionModeRunsItsListsWhenABodyEnters()
     {
-        var gate = Box<GameObjectController>("gate", 0);
-        gate.FlagStart = false;
-        gate.GetComponent<Collider>().isTrigger = true;
-        Set(gate, "FlagCollisionTrigger", GameObjectController.FCT.Trigger);
-        var door = new GameObject("door");
-        gate.A_ArraySetActiveFalse = new[] { door };
-        var body = Box<Rigidbody>("body", -3);
-        body.velocity = new Vector3(0, 0, 2);
-        Run(0.5f);
-        Assert.True(door.activeSelf);
-        Run(0.6f);
-        Assert.False(door.activeSelf);
+        foreach (var mode in new[] { GameObjectController.FCT.Trigger, GameObjectController.FCT.Collition })
+        {
+            Engine.Reset();
+            var gate = Box<GameObjectController>("gate", 0);
+            gate.FlagStart = false;
+            gate.GetComponent<Collider>().isTrigger = mode == GameObjectController.FCT.Trigger;
+            Set(gate, "FlagCollisionTrigger", mode);
+            var door = new GameObject("door");
+            gate.A_ArraySetActiveFalse = new[] { door };
+            var body = Box<Rigidbody>("body", -3);
+            body.velocity = new Vector3(0, 0, 2);
+            Run(0.5f);
+            Assert.True(door.activeSelf);
+            Run(0.6f);
+            Assert.False(door.activeSelf);
+        }
     }
 }
