@@ -49,13 +49,13 @@ public class RandomAnimationPlayer : MonoBehaviour
             animator.Play(animationName);//フェードのない再生
 			
 			//現在のアニメーションの長さを次回の遅延として設定
-            yield return new WaitForSeconds(animator.GetCurrentAnimatorStateInfo(0).length  / SpeedMultiplier);
+            yield return new WaitForSeconds(Array.Find(animator.runtimeAnimatorController.animationClips, clip => clip.name == animationName).length  / SpeedMultiplier);
             }else{
 			transitionTime = UnityEngine.Random.Range(MinTransitionTime,MaxTransitionTime);
             animator.CrossFade(animationName, transitionTime);//フェードする再生
 			
 			//現在のアニメーションの長さを次回の遅延として設定
-            yield return new WaitForSeconds(animator.GetCurrentAnimatorStateInfo(0).length  / SpeedMultiplier);
+            yield return new WaitForSeconds(Array.Find(animator.runtimeAnimatorController.animationClips, clip => clip.name == animationName).length  / SpeedMultiplier);
             transitionDelay = UnityEngine.Random.Range(MinTransitionDelay,MaxTransitionDelay);
             yield return new WaitForSeconds(transitionDelay);
             }

@@ -74,7 +74,7 @@ public class RandomAnimationSwitcher : MonoBehaviour
     // 現在のアニメーションの長さを取得
     float GetCurrentAnimationLength()
     {
-        return animator.GetCurrentAnimatorStateInfo(0).length / speedMultiplier;
+        return Array.Find(animator.runtimeAnimatorController.animationClips, clip => clip.name == currentAnimation.animationName).length / speedMultiplier;
     }
 
     // AnimationDataクラスの定義

@@ -28,8 +28,8 @@ namespace UnityEngine
     {
         readonly Dictionary<string, int> integers = new Dictionary<string, int>();
         RuntimeAnimatorController controller;
-        AnimationClip clip;
-        float clipTime;
+        AnimationClip clip, next;
+        float clipTime, nextTime;
 
         public float speed { get; set; } = 1;
 
@@ -41,6 +41,7 @@ namespace UnityEngine
                 controller = value;
                 clip = value?.animationClips.Length > 0 ? value.animationClips[0] : null;
                 clipTime = 0;
+                next = null;
             }
         }
 
@@ -48,6 +49,7 @@ namespace UnityEngine
 
         public void Play(string stateName) => Play(StringToHash(stateName), 0, 0);
 
+        /// <summary>As in Unity, the state played becomes the current one at the animator's next update.</summary>
         public void Play(int stateNameHash, int layer, float normalizedTime)
         {
             AnimationClip found = Array.Find(controller?.animationClips ?? new AnimationClip[0], c => StringToHash(c.name) == stateNameHash);
@@ -56,8 +58,8 @@ namespace UnityEngine
                 Debug.LogError("Animator.GotoState: State could not be found");
                 return;
             }
-            clip = found;
-            clipTime = normalizedTime * found.length;
+            next = found;
+            nextTime = normalizedTime * found.length;
         }
 
         public void CrossFade(string stateName, float normalizedTransitionDuration) => Play(stateName);
@@ -72,7 +74,11 @@ namespace UnityEngine
             normalizedTime = clip.length > 0 ? clipTime / clip.length : 0
         };
 
-        void Update() => clipTime += Time.deltaTime * speed;
+        void Update()
+        {
+            if (next != null) (clip, clipTime, next) = (next, nextTime, null);
+            clipTime += Time.deltaTime * speed;
+        }
     }
 
     public class Material : Object { }

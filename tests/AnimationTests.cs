@@ -108,14 +108,20 @@ public class AnimationTests : Scene
     public void RandomAnimationPlayerPlaysItsClipsEachForItsLength()
     {
         var player = Add<RandomAnimationPlayer>();
-        player.animator = Animated("Idle", "Run");
+        player.animator = Animated("Idle", "Run", "Jump");
+        player.animator.runtimeAnimatorController.animationClips[1].length = 3;
+        player.animator.runtimeAnimatorController.animationClips[2].length = 2;
         player.MinSpeedMultiplier = player.MaxSpeedMultiplier = 2;
-        int[] names = { Animator.StringToHash("Idle"), Animator.StringToHash("Run") };
-        for (int frame = 0; frame < 180; frame++)
+        int[] names = { Animator.StringToHash("Idle"), Animator.StringToHash("Run"), Animator.StringToHash("Jump") };
+        float last = 0;
+        for (int frame = 0; frame < 1200; frame++)
         {
             Engine.Frame();
             Assert.Contains(State(player.animator), names);
-            Assert.InRange(player.animator.GetCurrentAnimatorStateInfo(0).normalizedTime, 0, 1.05f);
+            float time = player.animator.GetCurrentAnimatorStateInfo(0).normalizedTime;
+            Assert.InRange(time, 0, 1.05f);
+            Assert.True(time > last || last > 0.95f, $"cut short at {last}");
+            last = time;
         }
         Assert.Equal(2, player.animator.speed);
     }
@@ -124,13 +130,14 @@ public class AnimationTests : Scene
     public void RandomAnimationSwitcherPlaysListedNamesLoopCountTimesAtKeyedSpeed()
     {
         var switcher = Add<RandomAnimationSwitcher>();
-        switcher.animator = Animated("Wave", "Idle");
+        switcher.animator = Animated("Idle", "Wave");
+        switcher.animator.runtimeAnimatorController.animationClips[1].length = 2;
         switcher.animations.Add(new RandomAnimationSwitcher.AnimationData { animationName = "Wave", loopCount = 2 });
-        Run(1.5f);
+        Run(3);
         Assert.Equal(Animator.StringToHash("Wave"), State(switcher.animator));
-        Assert.InRange(switcher.animator.GetCurrentAnimatorStateInfo(0).normalizedTime, 0.4f, 0.6f);
-        Run(0.9f);
-        Assert.InRange(switcher.animator.GetCurrentAnimatorStateInfo(0).normalizedTime, 1.3f, 1.5f);
+        Assert.InRange(switcher.animator.GetCurrentAnimatorStateInfo(0).normalizedTime, 0.45f, 0.55f);
+        Run(1.4f);
+        Assert.InRange(switcher.animator.GetCurrentAnimatorStateInfo(0).normalizedTime, 1.15f, 1.25f);
         Input.Press(KeyCode.Alpha1);
         Engine.Frame();
         Assert.Equal(0.5f, switcher.animator.speed);
