@@ -57,9 +57,11 @@ public class GameObjectControllerB : MonoBehaviour
 			if (countA <= RemaindNum)
 			{
 				OnClick();
+				enabled = false;
 			}
 		}else{
 			OnClick();
+			enabled = false;
 		}
     }
     private void UpdateChild()
@@ -67,6 +69,7 @@ public class GameObjectControllerB : MonoBehaviour
 		if (transform.childCount <= RemaindNum)
 		{
 			OnClick();
+			enabled = false;
 		}
     }
 

@@ -13,6 +13,9 @@ public class Shooting_Particle_Targets : MonoBehaviour
     public int CntLimit;
     public GameObject[] Targets;
 
+    // FlagTouched
+    private bool FlagTouched;
+
     // Start is called before the first frame update
     void Start()
     {
@@ -34,8 +37,10 @@ public class Shooting_Particle_Targets : MonoBehaviour
         }
         // An empty Targets array counts 0, so with CntLimit 0 or more the change starts on the
         // first frame.
-        if (Cnt <= CntLimit)
+        if (Cnt <= CntLimit && FlagTouched == false)
         {
+            // Touched
+            FlagTouched = true;
             // LoadNextScene
             StartCoroutine("SceneChangeNext");
         }

@@ -53,6 +53,9 @@ public class ObjectsTests : Scene
         empty.A_ArraySetActiveFalse = new[] { target };
         Run(0.05f);
         Assert.False(target.activeSelf);
+        target.SetActive(true);
+        Engine.Frame();
+        Assert.True(target.activeSelf);
 
         var parent = Add<GameObjectControllerB>("parent");
         Set(parent, "ArrayChild", GameObjectControllerB.AC.Child);

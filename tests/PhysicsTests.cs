@@ -111,6 +111,7 @@ public class PhysicsTests : Scene
         var targets = Add<Shooting_Particle_Targets>();
         targets.Targets = new[] { target.gameObject };
         targets.NextSceneA = Fade("Won");
+        targets.WaitTime = 0.5f;
         Engine.Frame();
         particle.gameObject.SendMessage("OnParticleCollision", target.gameObject);
         Engine.Frame();
@@ -120,7 +121,9 @@ public class PhysicsTests : Scene
         Engine.Frame();
         Assert.False(target);
         Assert.Equal(parent, GameObject.Find("debris(Clone)").transform.parent);
-        Run(1.1f);
+        Run(0.25f);
+        Assert.Equal(1, Coroutines);
+        Run(1.35f);
         Assert.Equal("Won", Active);
     }
 

@@ -26,6 +26,10 @@ public abstract class Scene
 
     protected static string Active => SceneManager.GetActiveScene().name;
 
+    /// <summary>How many coroutines are running.</summary>
+    protected static int Coroutines =>
+        ((System.Collections.ICollection)typeof(Engine).GetField("coroutines", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Count;
+
     /// <summary>A hidden, clear FadeOutImage whose ManipiletoFadeOut fades to next.</summary>
     protected static ManipiletoFadeOut Fade(string next)
     {
