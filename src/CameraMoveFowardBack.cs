@@ -19,11 +19,11 @@ public class CameraMoveFowardBack : MonoBehaviour
             //移動処理
             if(!FlagReverse)
             {
-                transform.localPosition += Camera.main.transform.forward * Time.deltaTime; //ズームイン
+                transform.localPosition += Camera.main.transform.forward * SpeedZoom * Time.deltaTime; //ズームイン
             }
             else
             {
-                transform.localPosition += Camera.main.transform.forward *(-1)* Time.deltaTime; //ズームインR
+                transform.localPosition += Camera.main.transform.forward *(-1)* SpeedZoom * Time.deltaTime; //ズームインR
             }
             //　移動処理[]
         }
@@ -32,11 +32,11 @@ public class CameraMoveFowardBack : MonoBehaviour
             //移動処理
             if(!FlagReverse)
             {
-                transform.localPosition += Camera.main.transform.forward *(-1)* Time.deltaTime; //ズームアウト
+                transform.localPosition += Camera.main.transform.forward *(-1)* SpeedZoom * Time.deltaTime; //ズームアウト
             }
             else
             {
-                transform.localPosition += Camera.main.transform.forward * Time.deltaTime; //ズームアウトR
+                transform.localPosition += Camera.main.transform.forward * SpeedZoom * Time.deltaTime; //ズームアウトR
             }
             //　移動処理[]
         }

@@ -192,13 +192,14 @@ public class TransformTests : Scene
     {
         var move = Add<CameraMoveFowardBack>();
         move.ButtonObj = Sensor<SenserZoomInOut>();
+        move.SpeedZoom = 2;
         cam.transform.localEulerAngles = new Vector3(0, 90, 0);
         Input.Press(KeyCode.PageUp);
         Run(1);
-        Near(new Vector3(1, 0, 0), move.transform.position);
+        Near(new Vector3(2, 0, 0), move.transform.position);
         move.FlagReverse = true;
         Run(2);
-        Near(new Vector3(-1, 0, 0), move.transform.position);
+        Near(new Vector3(-2, 0, 0), move.transform.position);
     }
 
     [Fact]
