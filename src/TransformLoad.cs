@@ -1,6 +1,7 @@
 using System;
 using UnityEngine;
 using System.IO;
+using System.Globalization;
 
 public class TransformLoad : MonoBehaviour
 {
@@ -47,9 +48,9 @@ public class TransformLoad : MonoBehaviour
 			Debug.Log( Line01[Line01_Number] );
    		    Line02 = Line01[Line01_Number].Split(",");
 			Line01_Number ++;
-            parent.localPosition = new Vector3(float.Parse(Line02[0]), float.Parse(Line02[1]), float.Parse(Line02[2]));
-            parent.localEulerAngles = new Vector3(float.Parse(Line02[3]), float.Parse(Line02[4]), float.Parse(Line02[5]));
-            parent.localScale = new Vector3(float.Parse(Line02[6]), float.Parse(Line02[7]), float.Parse(Line02[8]));
+            parent.localPosition = new Vector3(float.Parse(Line02[0], CultureInfo.InvariantCulture), float.Parse(Line02[1], CultureInfo.InvariantCulture), float.Parse(Line02[2], CultureInfo.InvariantCulture));
+            parent.localEulerAngles = new Vector3(float.Parse(Line02[3], CultureInfo.InvariantCulture), float.Parse(Line02[4], CultureInfo.InvariantCulture), float.Parse(Line02[5], CultureInfo.InvariantCulture));
+            parent.localScale = new Vector3(float.Parse(Line02[6], CultureInfo.InvariantCulture), float.Parse(Line02[7], CultureInfo.InvariantCulture), float.Parse(Line02[8], CultureInfo.InvariantCulture));
 		    foreach (Transform child in parent)
 		    {
 			    subBB(child);

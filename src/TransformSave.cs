@@ -1,6 +1,7 @@
 using System;
 using UnityEngine;
 using System.IO;
+using System.Globalization;
 
 public class TransformSave : MonoBehaviour
 {
@@ -49,15 +50,15 @@ public class TransformSave : MonoBehaviour
 
 		string dataLine;
         dataLine = ""
-        + parent.localPosition.x + ","
-        + parent.localPosition.y + ","
-        + parent.localPosition.z + ","
-        + parent.localEulerAngles.x + ","
-        + parent.localEulerAngles.y + ","
-        + parent.localEulerAngles.z + ","
-        + parent.localScale.x + ","
-        + parent.localScale.y + ","
-        + parent.localScale.z + "\n";
+        + parent.localPosition.x.ToString(CultureInfo.InvariantCulture) + ","
+        + parent.localPosition.y.ToString(CultureInfo.InvariantCulture) + ","
+        + parent.localPosition.z.ToString(CultureInfo.InvariantCulture) + ","
+        + parent.localEulerAngles.x.ToString(CultureInfo.InvariantCulture) + ","
+        + parent.localEulerAngles.y.ToString(CultureInfo.InvariantCulture) + ","
+        + parent.localEulerAngles.z.ToString(CultureInfo.InvariantCulture) + ","
+        + parent.localScale.x.ToString(CultureInfo.InvariantCulture) + ","
+        + parent.localScale.y.ToString(CultureInfo.InvariantCulture) + ","
+        + parent.localScale.z.ToString(CultureInfo.InvariantCulture) + "\n";
 		File.AppendAllText(filePath, dataLine);
 
 		foreach (Transform child in parent)

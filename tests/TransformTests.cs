@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -285,11 +286,13 @@ public class TransformTests : Scene
     [Fact]
     public void TransformSaveThenLoadRestoresTheHierarchy()
     {
+        CultureInfo culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
         string file = Path.GetTempFileName();
         Transform root = new GameObject("root").transform, child = new GameObject("child").transform;
         child.SetParent(root);
         new GameObject("grandchild").transform.SetParent(child);
-        child.localPosition = new Vector3(1, 2, 3);
+        child.localPosition = new Vector3(1.5f, 2, 3);
         child.localEulerAngles = new Vector3(0, 30, 0);
         child.localScale = new Vector3(2, 2, 2);
         var save = Add<TransformSave>();
@@ -307,9 +310,10 @@ public class TransformTests : Scene
         Near(Vector3.zero, child.localPosition);
         load.filePath = file;
         load.subB();
-        Near(new Vector3(1, 2, 3), child.localPosition);
+        Near(new Vector3(1.5f, 2, 3), child.localPosition);
         Near(new Vector3(0, 30, 0), child.localEulerAngles);
         Near(new Vector3(2, 2, 2), child.localScale);
         File.Delete(file);
+        CultureInfo.CurrentCulture = culture;
     }
 }
