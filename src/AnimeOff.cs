@@ -14,10 +14,10 @@ public class AnimeOff : MonoBehaviour
         if (animator.Length != 0)
         {
             //Loop1
-            for (int passunit = 0; passunit < animator.Length; passunit++)
+            for (int i = 0; i < animator.Length; i++)
             {
                 // AnimatorOFF
-                animator[passunit].GetComponent<Animator>().enabled = false;
+                animator[i].GetComponent<Animator>().enabled = false;
             }
         }
 

@@ -41,11 +41,11 @@ public class Controller_AnimeOn : MonoBehaviour
         if (animator.Length != 0)
         {
             //Loop1
-            for (int passunit = 0; passunit < animator.Length; passunit++)
+            for (int i = 0; i < animator.Length; i++)
             {
 
                 // AnimatorON
-                animator[passunit].GetComponent<Animator>().enabled = true;
+                animator[i].GetComponent<Animator>().enabled = true;
             }
         }
 
@@ -62,10 +62,10 @@ public class Controller_AnimeOn : MonoBehaviour
         if (animator.Length != 0)
         {
             //Loop1
-            for (int passunit = 0; passunit < animator.Length; passunit++)
+            for (int i = 0; i < animator.Length; i++)
             {
                 // AnimatorOFF
-                animator[passunit].GetComponent<Animator>().enabled = false;
+                animator[i].GetComponent<Animator>().enabled = false;
             }
         }
 

@@ -39,13 +39,13 @@ public class Controller_Buttons : MonoBehaviour
         // throws partway.
         if (CurrentButton.Length != 0)
         {
-            for (int passunit = 0; passunit < CurrentButton.Length; passunit++)
+            for (int i = 0; i < CurrentButton.Length; i++)
             {
                 // ImageEnabeledFalse
-                CurrentButton[passunit].GetComponent<Image>().enabled = false;
+                CurrentButton[i].GetComponent<Image>().enabled = false;
 
                 // ButtonEnabeledFalse
-                CurrentButton[passunit].GetComponent<Button>().enabled = false;
+                CurrentButton[i].GetComponent<Button>().enabled = false;
             }
 
         }
@@ -60,10 +60,10 @@ public class Controller_Buttons : MonoBehaviour
 
         if (NextButton.Length != 0)
         {
-            for (int passunit = 0; passunit < NextButton.Length; passunit++)
+            for (int i = 0; i < NextButton.Length; i++)
             {
                 // ActiveTrue
-                NextButton[passunit].gameObject.SetActive(true);
+                NextButton[i].gameObject.SetActive(true);
             }
         }
     }
@@ -76,10 +76,10 @@ public class Controller_Buttons : MonoBehaviour
 
         if (CurrentButton.Length != 0)
         {
-            for (int passunit = 0; passunit < CurrentButton.Length; passunit++)
+            for (int i = 0; i < CurrentButton.Length; i++)
             {
                 // Destroy
-                Destroy(CurrentButton[passunit].gameObject);
+                Destroy(CurrentButton[i].gameObject);
             }
         }
     }

@@ -22,9 +22,9 @@ public class TouchDeleteScript : MonoBehaviour
         {
             // GetKey is true on every frame a key is held, so any listed key hides the object.
             // Once the object is inactive, Update no longer runs.
-            for (int passunit = 0; passunit < Keys.Length; passunit++)
+            for (int i = 0; i < Keys.Length; i++)
             {
-                if (Input.GetKey(Keys[passunit]))
+                if (Input.GetKey(Keys[i]))
                 {
                     OnClick();
                 }
