@@ -29,7 +29,7 @@ public class Shooting_Ray_TargetTimer : MonoBehaviour
                 // Instantiate
                 if (prefabObject != null)
                 {
-                    GameObject newObject = Instantiate(prefabObject, Pos, Quaternion.Euler(x, y, z));
+                    Instantiate(prefabObject, Pos, Quaternion.Euler(x, y, z));
                 }
                 // Destroy
                 Destroy(this.gameObject);
