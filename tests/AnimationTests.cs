@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Section D: animation and rendering.</summary>
+/// <summary>Animation and rendering.</summary>
 public class AnimationTests : Scene
 {
     /// <summary>An Animator whose controller has these clips, one second each.</summary>

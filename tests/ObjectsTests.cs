@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Section A: objects, time and input.</summary>
+/// <summary>Objects, time and input.</summary>
 public class ObjectsTests : Scene
 {
     readonly GameObject a, b, c;

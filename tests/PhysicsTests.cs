@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Section C: physics and shooting.</summary>
+/// <summary>Physics and shooting.</summary>
 public class PhysicsTests : Scene
 {
     static T Box<T>(string name, float z) where T : Component, new()

@@ -3,7 +3,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Section B: transforms, sensors and cameras.</summary>
+/// <summary>Transforms, sensors and cameras.</summary>
 public class TransformTests : Scene
 {
     readonly VariableJoystick stick;

@@ -5,7 +5,7 @@ using UnityEngine.UI;
 using UnityEngine.Video;
 using Xunit;
 
-/// <summary>Section E: UI, scenes, video and quitting.</summary>
+/// <summary>UI, scenes, video and quitting.</summary>
 public class UiTests : Scene
 {
     [Fact]
